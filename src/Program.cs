@@ -1,0 +1,162 @@
+using System;
+using System.Security.Cryptography;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using Microsoft.VisualBasic.Devices;
+using Microsoft.VisualBasic;
+using System.Drawing.Design;
+
+namespace IntCfg
+{
+    public class SysDesc
+    {
+        public List<string> sysEvents;
+        public string sysGUID = "";
+        public string sysName = "";
+        public string sysComment = "";
+
+        public SysDesc(string fileName, List<string> initialDesc)
+        {
+            this.sysEvents = new List<string>();
+            this.sysGUID = Path.GetFileName(fileName);
+            // Drops the last four characters, so "Pump.ini" gives "Pump"; a file name shorter than
+            // four characters throws.
+            this.sysGUID = this.sysGUID.Remove(this.sysGUID.Length - 4);
+            bool flag = false;
+            bool flag2 = false;
+            string initial;
+            for (int i = 0; i < initialDesc.Count; i++)
+            {
+                initial = initialDesc[i];
+                if (initial != "")
+                {
+                    if (initial == "[DEFINE]")
+                    {
+                        flag = true;
+                    }
+                    // Any line containing "[" ends the DEFINE section, including the "[EVENTS]"
+                    // header itself.
+                    if (initial.Contains("[") & initial != "[DEFINE]")
+                    {
+                        flag = false;
+                    }
+                    if (flag)
+                    {
+                        if (initial.Contains("Name="))
+                        {
+                            // Keeps everything after the first five characters, so "Name=Pump"
+                            // gives "Pump"; the line must start with "Name=".
+                            this.sysName = initial.Remove(0, 5);
+                        }
+                        if (initial.Contains("Comment="))
+                        {
+                            // Same rule as for Name, with eight characters: "Comment=Main" gives
+                            // "Main".
+                            this.sysComment = initial.Remove(0, 8);
+                        }
+                    }
+                    if (initial == "[EVENTS]")
+                    {
+                        flag2 = true;
+                    }
+                    // Only a line that starts with "[" ends the EVENTS section, so an event name
+                    // containing "[" stays listed.
+                    if ((initial.Contains("[") & initial != "[EVENTS]") && (initial[0] == '['))
+                    {
+                        flag2 = false;
+                    }
+                    // Keeps section headers, including "[EVENTS]" itself, out of the event list.
+                    if (flag2 && !(initial.Contains("[") & (initial != "") & (initial[0] == '[')))
+                    {
+                        if (initial.Contains("="))
+                        {
+                            // Cuts the final character and trims, so "Start =" becomes "Start";
+                            // this assumes the "=" is the last character.
+                            initial = initial.Remove(initial.Length - 1);
+                            initial = initial.Trim();
+                        }
+                        // A line that was only "=" is empty after trimming and is skipped.
+                        if (initial != "")
+                        {
+                            this.sysEvents.Add(initial);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Exact, case-sensitive match; returns false when the list is empty.
+        /// </summary>
+        public bool IsInEventList(string AEvent)
+        {
+            bool flag = false;
+            string str;
+            for (int i = 0; i < this.sysEvents.Count; i++)
+            {
+                str = this.sysEvents[i];
+                if (str == AEvent)
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            return flag;
+        }
+    }
+
+    public class GateDesc
+    {
+        public string gdSysGUID = "";
+        public string gdGateName = "";
+        public string gdGatePassword = "";
+
+        public GateDesc(string AGUID, string AGateName, string AGatePassword)
+        {
+            this.gdSysGUID = AGUID;
+            this.gdGateName = AGateName;
+            this.gdGatePassword = AGatePassword;
+        }
+
+        public string EncodeGatePassword()
+        {
+            return this.gdGatePassword;
+        }
+
+    }
+
+    public class FilterDesc
+    {
+        public string fdFromGUID;
+        public string fdFromGate;
+        public string fdToGUID;
+        public string fdToGate;
+        /// <summary>
+        /// Stored as given; no range is checked here.
+        /// </summary>
+        public int fdFilterType;
+        public List<string> fdEvents;
+
+        public FilterDesc(string AFromGUID, string AFromGate, string AToGUID, string AToGate, int AFilterType)
+        {
+            this.fdFromGUID = AFromGUID;
+            this.fdFromGate = AFromGate;
+            this.fdToGUID = AToGUID;
+            this.fdToGate = AToGate;
+            this.fdFilterType = AFilterType;
+            this.fdEvents = new List<string>();
+        }
+
+        public void AddEvent(string AEvent)
+        {
+            this.fdEvents.Add(AEvent);
+        }
+
+        public void SetFilterType(int AFilterType)
+        {
+            this.fdFilterType = AFilterType;
+        }
+    }
+
+}
