@@ -23,8 +23,8 @@ namespace IntCfg
             // Drops the last four characters, so "Pump.ini" gives "Pump"; a file name shorter than
             // four characters throws.
             this.sysGUID = this.sysGUID.Remove(this.sysGUID.Length - 4);
-            bool flag = false;
-            bool flag2 = false;
+            bool inDefine = false;
+            bool inEvents = false;
             string initial;
             for (int i = 0; i < initialDesc.Count; i++)
             {
@@ -33,15 +33,15 @@ namespace IntCfg
                 {
                     if (initial == "[DEFINE]")
                     {
-                        flag = true;
+                        inDefine = true;
                     }
                     // Any line containing "[" ends the DEFINE section, including the "[EVENTS]"
                     // header itself.
                     if (initial.Contains("[") & initial != "[DEFINE]")
                     {
-                        flag = false;
+                        inDefine = false;
                     }
-                    if (flag)
+                    if (inDefine)
                     {
                         if (initial.Contains("Name="))
                         {
@@ -58,16 +58,16 @@ namespace IntCfg
                     }
                     if (initial == "[EVENTS]")
                     {
-                        flag2 = true;
+                        inEvents = true;
                     }
                     // Only a line that starts with "[" ends the EVENTS section, so an event name
                     // containing "[" stays listed.
                     if ((initial.Contains("[") & initial != "[EVENTS]") && (initial[0] == '['))
                     {
-                        flag2 = false;
+                        inEvents = false;
                     }
                     // Keeps section headers, including "[EVENTS]" itself, out of the event list.
-                    if (flag2 && !(initial.Contains("[") & (initial != "") & (initial[0] == '[')))
+                    if (inEvents && !(initial.Contains("[") & (initial != "") & (initial[0] == '[')))
                     {
                         if (initial.Contains("="))
                         {
