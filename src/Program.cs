@@ -25,61 +25,61 @@ namespace IntCfg
             this.sysGUID = this.sysGUID.Remove(this.sysGUID.Length - 4);
             bool inDefine = false;
             bool inEvents = false;
-            string initial;
+            string line;
             for (int i = 0; i < initialDesc.Count; i++)
             {
-                initial = initialDesc[i];
-                if (initial != "")
+                line = initialDesc[i];
+                if (line != "")
                 {
-                    if (initial == "[DEFINE]")
+                    if (line == "[DEFINE]")
                     {
                         inDefine = true;
                     }
                     // Any line containing "[" ends the DEFINE section, including the "[EVENTS]"
                     // header itself.
-                    if (initial.Contains("[") & initial != "[DEFINE]")
+                    if (line.Contains("[") & line != "[DEFINE]")
                     {
                         inDefine = false;
                     }
                     if (inDefine)
                     {
-                        if (initial.Contains("Name="))
+                        if (line.Contains("Name="))
                         {
                             // Keeps everything after the first five characters, so "Name=Pump"
                             // gives "Pump"; the line must start with "Name=".
-                            this.sysName = initial.Remove(0, 5);
+                            this.sysName = line.Remove(0, 5);
                         }
-                        if (initial.Contains("Comment="))
+                        if (line.Contains("Comment="))
                         {
                             // Same rule as for Name, with eight characters: "Comment=Main" gives
                             // "Main".
-                            this.sysComment = initial.Remove(0, 8);
+                            this.sysComment = line.Remove(0, 8);
                         }
                     }
-                    if (initial == "[EVENTS]")
+                    if (line == "[EVENTS]")
                     {
                         inEvents = true;
                     }
                     // Only a line that starts with "[" ends the EVENTS section, so an event name
                     // containing "[" stays listed.
-                    if ((initial.Contains("[") & initial != "[EVENTS]") && (initial[0] == '['))
+                    if ((line.Contains("[") & line != "[EVENTS]") && (line[0] == '['))
                     {
                         inEvents = false;
                     }
                     // Keeps section headers, including "[EVENTS]" itself, out of the event list.
-                    if (inEvents && !(initial.Contains("[") & (initial != "") & (initial[0] == '[')))
+                    if (inEvents && !(line.Contains("[") & (line != "") & (line[0] == '[')))
                     {
-                        if (initial.Contains("="))
+                        if (line.Contains("="))
                         {
                             // Cuts the final character and trims, so "Start =" becomes "Start";
                             // this assumes the "=" is the last character.
-                            initial = initial.Remove(initial.Length - 1);
-                            initial = initial.Trim();
+                            line = line.Remove(line.Length - 1);
+                            line = line.Trim();
                         }
                         // A line that was only "=" is empty after trimming and is skipped.
-                        if (initial != "")
+                        if (line != "")
                         {
-                            this.sysEvents.Add(initial);
+                            this.sysEvents.Add(line);
                         }
                     }
                 }
