@@ -91,18 +91,16 @@ namespace IntCfg
         /// </summary>
         public bool IsInEventList(string AEvent)
         {
-            bool flag = false;
-            string str;
+            bool found = false;
             for (int i = 0; i < this.sysEvents.Count; i++)
             {
-                str = this.sysEvents[i];
-                if (str == AEvent)
+                if (this.sysEvents[i] == AEvent)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            return flag;
+            return found;
         }
     }
 
