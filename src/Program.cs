@@ -37,7 +37,7 @@ namespace IntCfg
                     }
                     // Any line containing "[" ends the DEFINE section, including the "[EVENTS]"
                     // header itself.
-                    if (line.Contains("[") & line != "[DEFINE]")
+                    if (line.Contains("[") && line != "[DEFINE]")
                     {
                         inDefine = false;
                     }
@@ -62,12 +62,12 @@ namespace IntCfg
                     }
                     // Only a line that starts with "[" ends the EVENTS section, so an event name
                     // containing "[" stays listed.
-                    if ((line.Contains("[") & line != "[EVENTS]") && (line[0] == '['))
+                    if ((line.Contains("[") && line != "[EVENTS]") && (line[0] == '['))
                     {
                         inEvents = false;
                     }
                     // Keeps section headers, including "[EVENTS]" itself, out of the event list.
-                    if (inEvents && !(line.Contains("[") & (line != "") & (line[0] == '[')))
+                    if (inEvents && !(line.Contains("[") && (line != "") && (line[0] == '[')))
                     {
                         if (line.Contains("="))
                         {
